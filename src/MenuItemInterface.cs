@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Base for focusable menu entries; the selectOn fields link neighbours for directional navigation
+/// between items.
+/// </summary>
+public abstract class MenuItemInterface : MonoBehaviour 
+{
+	public bool hasFocus;
+
+	public MenuItemInterface selectOnUp;
+	public MenuItemInterface selectOnDown;
+	public MenuItemInterface selectOnLeft;
+	public MenuItemInterface selectOnRight;
+
+	public abstract void OnHover (bool isOver);
+
+	public abstract void getFocus (bool duringPreperation);
+
+	public abstract void looseFocus ();
+
+	public abstract void handleKeyCodeInput (KeyCode key);
+
+	public abstract void CustomStart ();
+
+	public abstract bool IsActive
+	{
+		get;
+	}
+}

@@ -1,0 +1,258 @@
+using UnityEngine;
+using System.Linq;
+
+/// <summary>
+/// Drives one option circler per Rain setting from a preset choice, and saves the current settings
+/// into one of five custom slots.
+/// </summary>
+public class RainPresetDataController : SavingDataController
+{
+	public DynamicText choiceText;
+	public OptionCircler sphereQuantity,
+						 playfieldSize,
+						 dodge,
+						 centerWall,
+						 goldenGoal;
+
+	#region Document value savings
+		[System.NonSerialized] private const string CustomSaveKey = "RainPresetDataCustom";
+	#endregion
+
+	#region Options
+		/// <summary>
+		/// Indexes follow the order of the preset circler's entries, with 0 as the standard preset.
+		/// Custom slots 6 to 10 map to save slots 1 to 5.
+		/// </summary>
+		private int currentPresetIndex,
+					longFlightIndex = 1,
+					claustrophobiaIndex = 2,
+					thrillIndex = 3,
+					slowGrowthIndex = 4,
+					madnessIndex = 5,
+					custom1Index = 6,
+					custom2Index = 7,
+					custom3Index = 8,
+					custom4Index = 9,
+					custom5Index = 10;
+	#endregion
+
+	public override void reactToSelection(I2.Loc.Localize selection, int selectionIndex)
+	{
+		currentPresetIndex = selectionIndex;
+
+		// Array order is sphere quantity, playfield size, dodge, center wall, golden goal.
+		// SaveData and GetCurrentSettings use the same order, and saved arrays rely on it.
+		int[] presetSelections = GetPresetSelectionAndSetColor (selectionIndex);
+		sphereQuantity.selectOptionByIndex (presetSelections [0]);
+		playfieldSize.selectOptionByIndex (presetSelections [1]);
+		dodge.selectOptionByIndex (presetSelections [2]);
+		centerWall.selectOptionByIndex (presetSelections [3]);
+		goldenGoal.selectOptionByIndex (presetSelections [4]);
+	}
+
+	private int[] GetCurrentSettings()
+	{
+		int[] settings = new int[5];
+		settings [0] = sphereQuantity.CurrentSelectionIndex;
+		settings [1] = playfieldSize.CurrentSelectionIndex;
+		settings [2] = dodge.CurrentSelectionIndex;
+		settings [3] = centerWall.CurrentSelectionIndex;
+		settings [4] = goldenGoal.CurrentSelectionIndex;
+		return settings;
+	}
+
+	/// <summary>
+	/// Returns the five option indexes for a preset and recolours the choice text to match.
+	/// SettingsAreModified calls it as well, so that call changes the colour too.
+	/// </summary>
+	private int[] GetPresetSelectionAndSetColor(int selectionIndex)
+	{
+		int _sphereQuantity,
+			_playfieldSize,
+			_dodge,
+			_centerWall,
+			_goldenGoal;
+
+		if (selectionIndex == madnessIndex) {
+			_sphereQuantity = 2;
+			_playfieldSize = 4;
+			_dodge = 0;
+			_centerWall = 1;
+			_goldenGoal = 0;
+
+			choiceText.color = OptionCircler.highlightNonStandardSelectionColor;
+		} else if (selectionIndex == longFlightIndex) {
+			_sphereQuantity = 0;
+			_playfieldSize = 1;
+			_dodge = 1;
+			_centerWall = 0;
+			_goldenGoal = 0;
+
+			choiceText.color = OptionCircler.highlightNonStandardSelectionColor;
+		} else if (selectionIndex == claustrophobiaIndex) {
+			_sphereQuantity = 0;
+			_playfieldSize = 3;
+			_dodge = 2;
+			_centerWall = 0;
+			_goldenGoal = 0;
+
+			choiceText.color = OptionCircler.highlightNonStandardSelectionColor;
+		} else if (selectionIndex == slowGrowthIndex) {
+			_sphereQuantity = 3;
+			_playfieldSize = 1;
+			_dodge = 0;
+			_centerWall = 0;
+			_goldenGoal = 0;
+
+			choiceText.color = OptionCircler.highlightNonStandardSelectionColor;
+		} else if (selectionIndex == thrillIndex) {
+			_sphereQuantity = 4;
+			_playfieldSize = 0;
+			_dodge = 0;
+			_centerWall = 0;
+			_goldenGoal = 1;
+
+			choiceText.color = OptionCircler.highlightNonStandardSelectionColor;
+		} else if (selectionIndex == custom1Index) {
+			// Custom presets take their values from local storage rather than fixed values, and
+			// fall back to all zeros when nothing valid is stored.
+			choiceText.color = ArenaPresetDataController.highlightCustomPresetColor;
+			return GetLoadData (1);
+		} else if (selectionIndex == custom2Index) {
+			choiceText.color = ArenaPresetDataController.highlightCustomPresetColor;
+			return GetLoadData (2);
+		} else if (selectionIndex == custom3Index) {
+			choiceText.color = ArenaPresetDataController.highlightCustomPresetColor;
+			return GetLoadData (3);
+		} else if (selectionIndex == custom4Index) {
+			choiceText.color = ArenaPresetDataController.highlightCustomPresetColor;
+			return GetLoadData (4);
+		} else if (selectionIndex == custom5Index) {
+			choiceText.color = ArenaPresetDataController.highlightCustomPresetColor;
+			return GetLoadData (5);
+		} else { // original
+			_sphereQuantity = 0;
+			_playfieldSize = 0;
+			_dodge = 0;
+			_centerWall = 0;
+			_goldenGoal = 0;
+
+			choiceText.color = Color.white;
+		}
+
+		return new int[]{
+				_sphereQuantity,
+				_playfieldSize,
+				_dodge,
+				_centerWall,
+				_goldenGoal
+			};
+	}
+
+	public override int getInitialSelection()
+	{
+		return 0;
+	}
+
+	internal override void CustomStart()
+	{
+		// not needed currently
+	}
+
+	/// <summary>
+	/// Writes only while a custom slot is selected. Selecting custom slot 3 (index 8) stores the
+	/// five current indexes under the key with suffix 3.
+	/// </summary>
+	public override void SaveData()
+	{
+		// save nothing if it wasn't a custom preset
+		int selectionIndex = ownOptionCircler.CurrentSelectionIndex;
+		int value = 0;
+		if (selectionIndex == custom1Index) {
+			value = 1;
+		} else if (selectionIndex == custom2Index) {
+			value = 2;
+		} else if (selectionIndex == custom3Index) {
+			value = 3;
+		} else if (selectionIndex == custom4Index) {
+			value = 4;
+		} else if (selectionIndex == custom5Index) {
+			value = 5;
+		}
+
+		if (value != 0) {
+			// save
+			int[] settings = new int[5];
+			settings [0] = sphereQuantity.CurrentSelectionIndex;
+			settings [1] = playfieldSize.CurrentSelectionIndex;
+			settings [2] = dodge.CurrentSelectionIndex;
+			settings [3] = centerWall.CurrentSelectionIndex;
+			settings [4] = goldenGoal.CurrentSelectionIndex;
+
+			// Flushing immediately keeps the slot even if the game later exits without saving
+			// preferences.
+			PlayerPrefsX.SetIntArray (getSaveKey (value), settings);
+			PlayerPrefs.Save ();
+		}
+	}
+
+	#region Saving
+		private string getSaveKey(int customIndex)
+		{
+			// Custom slot 2 gives the key CustomSaveKey followed by "2".
+			return CustomSaveKey + customIndex;
+		}
+
+		private int[] GetLoadData(int customIndex)
+		{
+			string saveKey = getSaveKey (customIndex);
+
+			if (PlayerPrefs.HasKey (saveKey)) {
+				
+				int[] settings = PlayerPrefsX.GetIntArray (saveKey);
+
+				// A stored array of any length other than five is treated as unusable and replaced
+				// with defaults instead of being partly applied.
+				if (settings != null && settings.Length == 5) { // if intended size
+					return settings;
+				} else { // faulty save
+					return new int[]{
+								0,
+								0,
+								0,
+								0,
+								0
+						};
+				}
+			} else {
+				return new int[]{
+					0,
+					0,
+					0,
+					0,
+					0
+				};
+			}
+		}
+	#endregion
+
+	/// <summary>
+	/// Custom presets always count as unmodified because saving stores whatever is shown. Built-in
+	/// presets count as modified once any circler differs from the preset's values.
+	/// </summary>
+	public override bool SettingsAreModified()
+	{
+		// not modified if the selected preset save key is selected
+		if (currentPresetIndex == custom1Index
+			|| currentPresetIndex == custom2Index
+			|| currentPresetIndex == custom3Index
+			|| currentPresetIndex == custom4Index
+			|| currentPresetIndex == custom5Index
+		) {
+			return false;
+		} else { // not a custom preset
+			return !GetPresetSelectionAndSetColor (currentPresetIndex)
+				.SequenceEqual (GetCurrentSettings ());
+		}
+	}
+}
