@@ -9,4 +9,12 @@ public abstract class SavingDataController : DataController
 	public OptionCircler ownOptionCircler;
 	public abstract void SaveData ();
 	public abstract bool SettingsAreModified ();
+
+	/// <summary>
+	/// Closing the menu stores the chosen custom preset.
+	/// </summary>
+	void OnDisable ()
+	{
+		SaveData ();
+	}
 }

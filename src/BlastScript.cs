@@ -1,0 +1,6 @@
+/// <summary>
+/// Top script of a pooled blast.
+/// </summary>
+public class BlastScript : ObjectTopLevelScript
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Top script of a pooled ink droplet.
+/// </summary>
+public class InkDroppletScript : ObjectTopLevelScript
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Put this script onto the touch input border prefab.
+/// </summary>
+public class TouchInputBorder : MonoBehaviour
+{
+}
