@@ -163,6 +163,7 @@ public class MenuTests
 	public void MapButtonsCycleTheMaps()
 	{
 		MapPresenter presenter = Get<MapPresenter>("Maps");
+		Assert.Equal(new[] { true, false, false }, presenter.maps.Select(map => map.activeSelf));
 		Run("press MapRight");
 		Assert.Equal(new[] { false, true, false }, presenter.maps.Select(map => map.activeSelf));
 		Run("press MapLeft", "press MapLeft");
