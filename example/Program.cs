@@ -57,40 +57,48 @@ public static class Program
 		{
 			return;
 		}
+		string Argument(int index)
+		{
+			if (index >= words.Length)
+			{
+				throw new ArgumentException("missing argument");
+			}
+			return words[index];
+		}
 		try
 		{
 			switch (words[0])
 			{
 				case "key":
-					if (!Enum.IsDefined(typeof(KeyCode), words[1]))
+					if (!Enum.IsDefined(typeof(KeyCode), Argument(1)))
 					{
-						throw new ArgumentException("no key " + words[1]);
+						throw new ArgumentException("no key " + Argument(1));
 					}
-					Engine.PressKey(Enum.Parse<KeyCode>(words[1]));
+					Engine.PressKey(Enum.Parse<KeyCode>(Argument(1)));
 					Engine.Frame(FrameTime);
 					break;
 				case "press":
-					GameObject pressed = Named(words[1]);
+					GameObject pressed = Named(Argument(1));
 					pressed.SendMessage("OnPress", true);
 					pressed.SendMessage("OnPress", false);
 					pressed.SendMessage("OnClick");
 					Engine.Frame(FrameTime);
 					break;
 				case "hover":
-					Named(words[1]).SendMessage("OnHover", bool.Parse(words[2]));
+					Named(Argument(1)).SendMessage("OnHover", bool.Parse(Argument(2)));
 					break;
 				case "wait":
-					int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameTime);
+					int frames = (int)Math.Round(float.Parse(Argument(1), CultureInfo.InvariantCulture) / FrameTime);
 					for (int i = 0; i < frames; i++)
 					{
 						Engine.Frame(FrameTime);
 					}
 					break;
 				case "deactivate":
-					Named(words[1]).SetActive(false);
+					Named(Argument(1)).SetActive(false);
 					break;
 				case "print":
-					Print(Named(words[1]));
+					Print(Named(Argument(1)));
 					break;
 				default:
 					throw new ArgumentException("no command " + words[0]);
@@ -98,7 +106,7 @@ public static class Program
 		}
 		catch (Exception e)
 		{
-			Console.WriteLine(line + ": " + (e is IndexOutOfRangeException && words.Length < 3 ? "missing argument" : e.Message));
+			Console.WriteLine(line + ": " + e.Message);
 		}
 	}
 

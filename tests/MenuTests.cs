@@ -31,6 +31,19 @@ public class MenuTests
 		return circlers.Select(name => Get<OptionCircler>(name).CurrentSelectionIndex).ToArray();
 	}
 
+	/// <summary>
+	/// The five settings of each preset, in the order of its preset arrays.
+	/// </summary>
+	static int[] RainSelections()
+	{
+		return Selections("RainSphereQuantity", "RainPlayfieldSize", "RainDodge", "RainCenterWall", "RainGoldenGoal");
+	}
+
+	static int[] TrailsSelections()
+	{
+		return Selections("TrailsSphereQuantity", "TrailsSpawnPosition", "TrailsBlastFrequency", "TrailsPlayfieldSize", "TrailsDodge");
+	}
+
 	[Fact]
 	public void ArenaCirclersSetTheArenaModifiers()
 	{
@@ -93,7 +106,7 @@ public class MenuTests
 	public void RainPresetSetsItsCirclersAndTellsAChangedPreset()
 	{
 		Run(Enumerable.Repeat("press RainPresetRight", 5).ToArray());
-		Assert.Equal(new[] { 2, 4, 0, 1, 0 }, Selections("RainSphereQuantity", "RainPlayfieldSize", "RainDodge", "RainCenterWall", "RainGoldenGoal"));
+		Assert.Equal(new[] { 2, 4, 0, 1, 0 }, RainSelections());
 		RainPresetDataController preset = Get<RainPresetDataController>("RainPreset");
 		Assert.False(preset.SettingsAreModified());
 		Run("press RainDodgeRight");
@@ -106,9 +119,9 @@ public class MenuTests
 		Run("press RainPresetLeft", "press RainPresetLeft", "press RainDodgeRight", "deactivate RainPreset");
 		Program.Start(1280, 720);
 		Run("press RainPresetLeft");
-		Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Selections("RainSphereQuantity", "RainPlayfieldSize", "RainDodge", "RainCenterWall", "RainGoldenGoal"));
+		Assert.Equal(new[] { 0, 0, 0, 0, 0 }, RainSelections());
 		Run("press RainPresetLeft");
-		Assert.Equal(new[] { 0, 0, 1, 0, 0 }, Selections("RainSphereQuantity", "RainPlayfieldSize", "RainDodge", "RainCenterWall", "RainGoldenGoal"));
+		Assert.Equal(new[] { 0, 0, 1, 0, 0 }, RainSelections());
 		Assert.False(Get<RainPresetDataController>("RainPreset").SettingsAreModified());
 	}
 
@@ -116,7 +129,7 @@ public class MenuTests
 	public void TrailsPresetSetsItsCirclersAndItsCustomSlotIsStored()
 	{
 		Run(Enumerable.Repeat("press TrailsPresetRight", 5).ToArray());
-		Assert.Equal(new[] { 2, 0, 3, 4, 0 }, Selections("TrailsSphereQuantity", "TrailsSpawnPosition", "TrailsBlastFrequency", "TrailsPlayfieldSize", "TrailsDodge"));
+		Assert.Equal(new[] { 2, 0, 3, 4, 0 }, TrailsSelections());
 		Run("press TrailsPresetRight", "press TrailsDodgeRight", "deactivate TrailsPreset");
 		Assert.Equal("0,0,0,0,1", PlayerPrefs.GetString("TrailsPresetDataCustom1"));
 	}
@@ -126,7 +139,7 @@ public class MenuTests
 	{
 		PlayerPrefs.SetString("TrailsPresetDataCustom1", "1,2,3");
 		Run(Enumerable.Repeat("press TrailsPresetRight", 6).ToArray());
-		Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Selections("TrailsSphereQuantity", "TrailsSpawnPosition", "TrailsBlastFrequency", "TrailsPlayfieldSize", "TrailsDodge"));
+		Assert.Equal(new[] { 0, 0, 0, 0, 0 }, TrailsSelections());
 	}
 
 	[Fact]
