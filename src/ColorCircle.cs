@@ -56,8 +56,7 @@ public class ColorCircle : MonoBehaviour
 		List<ColorContainer> colors = GlobalColors.getPlayerColorsCopy();
 		for (int i = 0; i < colors.Count; i++)
 		{
-			ColorContainer colorContainer = colors[i];
-			Color32 color = colorContainer.Color;
+			Color32 color = colors[i].Color;
 			color.a = alpha;
 			ragespline.SetOutlineColor1(color);
 			ragespline.RefreshMesh(false, false, false);

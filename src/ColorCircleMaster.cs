@@ -31,7 +31,7 @@ public class ColorCircleMaster : MonoBehaviour
 		allColorCircles.Add(initialCircle);
 		for (int i = 1; i < numberOfCircles; i++)
 		{
-			GameObject newSpline = ((GameObject)Instantiate(initialCircle.gameObject));
+			GameObject newSpline = (GameObject)Instantiate(initialCircle.gameObject);
 			newSpline.transform.parent = transform;
 			ColorCircle script = newSpline.GetComponent<ColorCircle>();
 			script.initializeVariables();
@@ -76,17 +76,15 @@ public class ColorCircleMaster : MonoBehaviour
 		// rings: with 15 circles and 3.5 seconds, the first in the list began 52.5 seconds ago.
 		float fauxStartTime = Time.time;
 
+		for (int i = allColorCircles.Count - 1; i >= 0; i--)
 		{
-			for (int i = allColorCircles.Count - 1; i >= 0; i--)
-			{
-				fauxStartTime -= delayBetweenCircles;
-				allColorCircles[i].restart(fauxStartTime, allPlayerColors[nextPlayerColorIndex]);
+			fauxStartTime -= delayBetweenCircles;
+			allColorCircles[i].restart(fauxStartTime, allPlayerColors[nextPlayerColorIndex]);
 
-				nextPlayerColorIndex++;
+			nextPlayerColorIndex++;
 
-				if (nextPlayerColorIndex >= 12)
-					nextPlayerColorIndex = 0;
-			}
+			if (nextPlayerColorIndex >= 12)
+				nextPlayerColorIndex = 0;
 		}
 	}
 }

@@ -40,8 +40,7 @@ public class GlobalColors : MonoBehaviour
     {
         // Returns a shallow copy: the list is new but the ColorContainer objects are shared, so
         // score changes through it affect the global colors.
-        List<ColorContainer> returnValue = new List<ColorContainer>(playerColors);
-        return returnValue;
+        return new List<ColorContainer>(playerColors);
     }
 
     public static ColorContainer getRandomNicePlayerColor()
@@ -53,8 +52,7 @@ public class GlobalColors : MonoBehaviour
 
     public static List<ColorContainer> getTeamColorsCopy()
     {
-        List<ColorContainer> returnValue = new List<ColorContainer>(teamColors);
-        return returnValue;
+        return new List<ColorContainer>(teamColors);
     }
 
     public static List<ColorContainer> getPlayerColorsCopyPlusWhitPlusBlackPlusTeamColors()

@@ -112,7 +112,7 @@ public class GlobalPrefabManager
         if (touchInputBorder == null)
         {
             GameObject touchBorderObject = (GameObject)GameObject.Instantiate(touchInputBorderPrefab);
-            touchInputBorder = (TouchInputBorder)touchBorderObject.GetComponent<TouchInputBorder>();
+            touchInputBorder = touchBorderObject.GetComponent<TouchInputBorder>();
         }
 
         return touchInputBorder;
