@@ -11,8 +11,8 @@ public class MapAndModifierDisplay : MonoBehaviour
 	public void CustomStart ()
 	{
 		float height = 500;
-		float widthHeightRatio = Screen.height / height;
-		float width = Screen.width / widthHeightRatio;
+		float pixelsPerUnit = Screen.height / height;
+		float width = Screen.width / pixelsPerUnit;
 		transform.localPosition = new Vector3(-width / 2 + distanceToLeftBorder, transform.localPosition.y, transform.localPosition.z);
 	}
 }

@@ -56,9 +56,9 @@ public class MenuBackgroundCircleVertexAdjustment : MonoBehaviour
 				{
 					// Extra width shrinks from 0.45 at 500 pixels high to 0.1 at 1080; Lerp clamps
 					// outside that range, so 790 pixels gives 0.275.
-					float a = Mathf.Lerp(MenuBackgroundCircleVertexAdjustment.aliasingAdjustmentForColoredBackgroundAt500, MenuBackgroundCircleVertexAdjustment.aliasingAdjustmentForColoredBackgroundAt1080, (Screen.height - 500f) / 580f);
+					float coloredBackgroundAdjustment = Mathf.Lerp(aliasingAdjustmentForColoredBackgroundAt500, aliasingAdjustmentForColoredBackgroundAt1080, (Screen.height - 500f) / 580f);
 
-						spline.antiAliasingWidth = densityData.AliasingWidth + a;
+						spline.antiAliasingWidth = densityData.AliasingWidth + coloredBackgroundAdjustment;
 				}
 				else
 				{

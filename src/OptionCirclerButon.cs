@@ -51,14 +51,14 @@ public class OptionCirclerButon : MonoBehaviour
 		}
 
 		normalSplinePosition = movingRagespline.transform.localPosition;
-		float f;
+		float pushOffset;
 		if (isLeftButton) {
 			// Left buttons are pushed toward negative x and right buttons toward positive x.
-			f = -actualSplineMovement;
+			pushOffset = -actualSplineMovement;
 		} else {
-			f = actualSplineMovement;
+			pushOffset = actualSplineMovement;
 		}
-		activatedSplinePosition = new Vector3(normalSplinePosition.x + f, normalSplinePosition.y, normalSplinePosition.z);
+		activatedSplinePosition = new Vector3(normalSplinePosition.x + pushOffset, normalSplinePosition.y, normalSplinePosition.z);
 	}
 
 	///<summary>
