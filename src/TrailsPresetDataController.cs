@@ -167,20 +167,20 @@ public class TrailsPresetDataController : SavingDataController
 	{
 		// save nothing if it wasn't a custom preset
 		int selectionIndex = ownOptionCircler.CurrentSelectionIndex;
-		int value = 0;
+		int customIndex = 0;
 		if (selectionIndex == custom1Index) {
-			value = 1;
+			customIndex = 1;
 		} else if (selectionIndex == custom2Index) {
-			value = 2;
+			customIndex = 2;
 		} else if (selectionIndex == custom3Index) {
-			value = 3;
+			customIndex = 3;
 		} else if (selectionIndex == custom4Index) {
-			value = 4;
+			customIndex = 4;
 		} else if (selectionIndex == custom5Index) {
-			value = 5;
+			customIndex = 5;
 		}
 
-		if (value != 0) {
+		if (customIndex != 0) {
 			// save
 			int[] settings = new int[5];
 			settings [0] = sphereQuantity.CurrentSelectionIndex;
@@ -191,7 +191,7 @@ public class TrailsPresetDataController : SavingDataController
 
 			// Flushing immediately keeps the slot even if the game later exits without saving
 			// preferences.
-			PlayerPrefsX.SetIntArray (getSaveKey (value), settings);
+			PlayerPrefsX.SetIntArray (getSaveKey (customIndex), settings);
 			PlayerPrefs.Save ();
 		}
 	}
