@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-9: the menu built by MenuScene and driven by the start's commands.
+/// The option circlers, presets, focus, button push and map choice, in the menu built by MenuScene and driven by
+/// the start's commands.
 /// </summary>
 public class MenuTests
 {

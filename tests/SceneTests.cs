@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10-14, 17 and 18: the background, demo mode, quick game and the small scene components, in the menu
+/// The background, demo mode, quick game and the small scene components, in the menu
 /// built by MenuScene and started by the start.
 /// </summary>
 public class SceneTests
