@@ -130,9 +130,10 @@ public static class MenuScene
 		for (int i = 0; i < choices; i++)
 		{
 			GameObject label = Child(name + "Label" + i, circlerObject);
-			label.AddComponent<I2.Loc.Localize>().Term = name + "/" + i;
+			I2.Loc.Localize choice = label.AddComponent<I2.Loc.Localize>();
+			choice.Term = name + "/" + i;
 			label.AddComponent<DynamicText>();
-			circler.choices.Add(label.GetComponent<I2.Loc.Localize>());
+			circler.choices.Add(choice);
 		}
 		return circler;
 	}

@@ -95,7 +95,7 @@ namespace UnityEngine
 
 		internal override void Remove()
 		{
-			destroyed = true;
+			base.Remove();
 			owner.components.Remove(this);
 		}
 	}

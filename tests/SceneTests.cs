@@ -62,18 +62,19 @@ public class SceneTests
 	public void DemoModeKeysFlipItsSwitches()
 	{
 		Program.Start(1280, 720);
-		bool dyingBlocked = DemoMode.DyingIsBlocked(), simulating = DemoMode.InputSimulationEnabled(), circleStays = DemoMode.ForceCircleStay();
-		foreach (string key in new[] { "key D", "key I", "key F" })
+		void PressDemoKeys()
 		{
-			Program.Execute(key);
+			foreach (string key in new[] { "key D", "key I", "key F" })
+			{
+				Program.Execute(key);
+			}
 		}
+		bool dyingBlocked = DemoMode.DyingIsBlocked(), simulating = DemoMode.InputSimulationEnabled(), circleStays = DemoMode.ForceCircleStay();
+		PressDemoKeys();
 		Assert.Equal(!dyingBlocked, DemoMode.DyingIsBlocked());
 		Assert.Equal(!simulating, DemoMode.InputSimulationEnabled());
 		Assert.Equal(!circleStays, DemoMode.ForceCircleStay());
-		foreach (string key in new[] { "key D", "key I", "key F" })
-		{
-			Program.Execute(key);
-		}
+		PressDemoKeys();
 	}
 
 	[Fact]
